@@ -12,10 +12,16 @@ namespace Tests
 {
     /// <summary>
     /// Drives Form1 as a user would: opens it as Program does, clicks its buttons through the Click
-    /// events the designer wires, and closes every box a click opens.
+    /// events the designer wires, and answers every box or dialog a click opens with its accept
+    /// button, or closes it.
     /// </summary>
     static class Ui
     {
+        /// <summary>
+        /// The captions of the boxes and dialogs the last action opened, in order.
+        /// </summary>
+        public static List<string> Shown = new List<string>();
+
         public static Form1 Open()
         {
             Form1 form = new Form1();
@@ -28,26 +34,36 @@ namespace Tests
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        /// <summary>
-        /// Returns the captions of the boxes the click opened, in order.
-        /// </summary>
+        public static void Fill(Form1 form, params string[] fieldsAndValues)
+        {
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                Field<TextBox>(form, fieldsAndValues[i]).Text = fieldsAndValues[i + 1];
+        }
+
         public static List<string> Click(Form1 form, string button)
         {
-            List<string> captions = new List<string>();
+            return Boxes(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty }));
+        }
+
+        public static List<string> Boxes(Action action)
+        {
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+            Shown = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Except(before).ToList())
                 {
-                    captions.Add(box.Text);
-                    box.Close();
+                    Shown.Add(box.Text);
+                    if (box.AcceptButton != null) box.AcceptButton.PerformClick();
+                    else box.Close();
                 }
             };
             timer.Start();
             try
             {
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });
+                action();
             }
             catch (TargetInvocationException ex)
             {
@@ -57,7 +73,7 @@ namespace Tests
             {
                 timer.Stop();
             }
-            return captions;
+            return Shown;
         }
     }
 }

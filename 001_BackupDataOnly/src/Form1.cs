@@ -208,7 +208,8 @@ namespace BackupDataOnly
             folderBrowserDialog1.Description = "Load a SQL Backup File";
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
-                txtRestoreMove.Text = folderBrowserDialog1.SelectedPath;
+                // The restore query joins the new name straight to this folder, so it ends in a separator.
+                txtRestoreMove.Text = folderBrowserDialog1.SelectedPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
             }
         }
     }
