@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using TableBackup.Classes;
 using Xunit;
@@ -44,6 +45,18 @@ namespace Tests
         {
             BackupMethods.ClearTable("Stock", "IMS", StandIn.ConnectionString);
             Assert.Equal("0", _standIn.Scalar("select count(*) from IMS.dbo.Stock"));
+        }
+
+        [Fact]
+        public void BackupTableThenImportTableBringsTheRowsBack()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(_standIn.Folder, "export")).FullName;
+            BackupMethods.BackupTable("Orders", folder, StandIn.ConnectionString);
+            string file = Path.Combine(folder, "Orders.dat");
+            Assert.True(File.Exists(file));
+            BackupMethods.ClearTable("Orders", "IMS", StandIn.ConnectionString);
+            BackupMethods.ImportTable("Orders", file, StandIn.ConnectionString);
+            Assert.Equal("1 Apple, 2 Pear", _standIn.Scalar("select group_concat(Row, ', ') from (select Id || ' ' || Item as Row from IMS.dbo.Orders order by Id)"));
         }
     }
 }
