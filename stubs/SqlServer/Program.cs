@@ -269,13 +269,7 @@ void Execute(BinaryWriter w, string sql, IEnumerable<(string Name, object Value)
     Done(w, done, 0, 0);
 }
 
-string? Recovery(string name)
-{
-    using var command = db.CreateCommand();
-    command.CommandText = "select recovery_model_desc from databases where name = $n";
-    command.Parameters.AddWithValue("$n", name);
-    return (string?)command.ExecuteScalar();
-}
+string? Recovery(string name) => (string?)Sql("select recovery_model_desc from databases where name = $n", ("$n", name));
 
 string Existing(string name) => Recovery(name) ?? throw new Exception($"Database '{name}' does not exist. Make sure that the name is entered correctly.");
 
@@ -286,12 +280,12 @@ void Register(string name, string recovery, string dataFile, string logFile)
     Sql("insert into databases values ($n, $r, $d, $l)", ("$n", name), ("$r", recovery), ("$d", dataFile), ("$l", logFile));
 }
 
-void Sql(string sql, params (string Name, object Value)[] parameters)
+object? Sql(string sql, params (string Name, object Value)[] parameters)
 {
     using var command = db.CreateCommand();
     command.CommandText = sql;
     foreach (var (name, value) in parameters) command.Parameters.AddWithValue(name, value);
-    command.ExecuteNonQuery();
+    return command.ExecuteScalar();
 }
 
 static string Unquote(Match m) => m.Groups["n"].Value.Replace("]]", "]");
