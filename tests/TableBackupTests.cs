@@ -51,12 +51,13 @@ namespace Tests
         public void BackupTableThenImportTableBringsTheRowsBack()
         {
             string folder = Directory.CreateDirectory(Path.Combine(_standIn.Folder, "export")).FullName;
-            BackupMethods.BackupTable("Orders", folder, StandIn.ConnectionString);
+            BackupMethods.BackupTable("Orders", "Sales", folder, StandIn.ConnectionString);
             string file = Path.Combine(folder, "Orders.dat");
             Assert.True(File.Exists(file));
-            BackupMethods.ClearTable("Orders", "IMS", StandIn.ConnectionString);
-            BackupMethods.ImportTable("Orders", file, StandIn.ConnectionString);
-            Assert.Equal("1 Apple, 2 Pear", _standIn.Scalar("select group_concat(Row, ', ') from (select Id || ' ' || Item as Row from IMS.dbo.Orders order by Id)"));
+            BackupMethods.ClearTable("Orders", "Sales", StandIn.ConnectionString);
+            BackupMethods.ImportTable("Orders", "Sales", file, StandIn.ConnectionString);
+            Assert.Equal("1 Apple, 2 Pear", _standIn.Scalar("select group_concat(Row, ', ') from (select Id || ' ' || Item as Row from Sales.dbo.Orders order by Id)"));
+            Assert.Single(Ui.Boxes(() => BackupMethods.BackupTable("Missing", "Sales", folder, StandIn.ConnectionString)));
         }
     }
 }

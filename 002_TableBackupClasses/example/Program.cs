@@ -30,11 +30,11 @@ namespace TableBackup.Example
             foreach (string table in tables)
             {
                 Console.WriteLine("Exporting " + table + " to " + path);
-                BackupMethods.BackupTable(table, path, connectionString);
+                BackupMethods.BackupTable(table, "IMS", path, connectionString);
                 Console.WriteLine("Clearing " + table);
                 BackupMethods.ClearTable(table, "IMS", connectionString);
                 Console.WriteLine("Importing " + table);
-                BackupMethods.ImportTable(table, Path.Combine(path, table + ".dat"), connectionString);
+                BackupMethods.ImportTable(table, "IMS", Path.Combine(path, table + ".dat"), connectionString);
             }
         }
     }

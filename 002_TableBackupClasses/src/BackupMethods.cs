@@ -37,23 +37,23 @@ namespace TableBackup.Classes
             }
         }
 
-        public static void ImportTable(string tableName, string file, string connectionString)
+        public static void ImportTable(string tableName, string databaseName, string file, string connectionString)
         {
             SqlConnectionStringBuilder Constr = new SqlConnectionStringBuilder(connectionString);
-            // Arguments are passed to bcp as one string, so double quotes are removed to keep file
-            // paths from ending the quoted argument early. -T uses Windows authentication and -N
-            // uses native format.
-            string query = string.Format("IMS.dbo.{0} IN \"{1}\" -S {2} -T -N", RemoveQuotes(tableName), RemoveQuotes(file), RemoveQuotes(Constr.DataSource));
+            // Arguments are passed to bcp as one string, so double quotes are removed to keep names
+            // and file paths from ending the quoted argument early, and the names are bracket-quoted.
+            // -T uses Windows authentication and -N uses native format.
+            string query = string.Format("\"{0}.dbo.{1}\" IN \"{2}\" -S {3} -T -N", SqlMethods.QuoteName(RemoveQuotes(databaseName)), SqlMethods.QuoteName(RemoveQuotes(tableName)), RemoveQuotes(file), RemoveQuotes(Constr.DataSource));
 
             PerformOperation(query);
         }
 
-        public static void BackupTable(string tableName, string path, string connectionString)
+        public static void BackupTable(string tableName, string databaseName, string path, string connectionString)
         {
             SqlConnectionStringBuilder Constr = new SqlConnectionStringBuilder(connectionString);
             // The export file is named after the table, for example Orders becomes
             // "<path>\Orders.dat".
-            string query = string.Format("IMS.dbo.{0} OUT \"{1}\\{0}.dat\" -S {2} -T -N", RemoveQuotes(tableName), RemoveQuotes(path), RemoveQuotes(Constr.DataSource));
+            string query = string.Format("\"{0}.dbo.{1}\" OUT \"{2}\\{3}.dat\" -S {4} -T -N", SqlMethods.QuoteName(RemoveQuotes(databaseName)), SqlMethods.QuoteName(RemoveQuotes(tableName)), RemoveQuotes(path), RemoveQuotes(tableName), RemoveQuotes(Constr.DataSource));
 
             PerformOperation(query);
         }
@@ -65,19 +65,20 @@ namespace TableBackup.Classes
         }
 
         /// <summary>
-        /// Blocks until bcp exits; its exit code and output are not checked, so a failed copy shows
-        /// no error.
+        /// Blocks until bcp exits; a failed copy shows its exit code, its output is not read.
         /// </summary>
         private static void PerformOperation(string query)
         {
             try
             {
-                Process p = new Process();
-                
-                p.StartInfo.FileName = "bcp.exe"; //Place BCP.exe in the environmert path
-                p.StartInfo.Arguments = query;
-                p.Start();
-                p.WaitForExit();
+                using (Process p = new Process())
+                {
+                    p.StartInfo.FileName = "bcp.exe"; //Place BCP.exe in the environmert path
+                    p.StartInfo.Arguments = query;
+                    p.Start();
+                    p.WaitForExit();
+                    if (p.ExitCode != 0) MessageBox.Show(string.Format("bcp failed with exit code {0}.", p.ExitCode));
+                }
             }
             catch (Exception ex)
             {

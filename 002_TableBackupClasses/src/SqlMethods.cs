@@ -65,13 +65,19 @@ namespace TableBackup.Classes
             // The result of the open is ignored, so a failed open still reaches Fill, which then
             // throws.
             OpenSqlConnection(connection);
-            SqlCommand cmd = new SqlCommand(query, connection);
-            SqlDataAdapter adapter = new SqlDataAdapter(cmd);
-
-            adapter.Fill(tables);
-            // The connection is closed again only when Fill succeeds; an exception skips this
-            // close.
-            CloseSqlConnection(connection);
+            using (SqlCommand cmd = new SqlCommand(query, connection))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
+            {
+                try
+                {
+                    adapter.Fill(tables);
+                }
+                finally
+                {
+                    // The connection is closed again even when Fill throws.
+                    CloseSqlConnection(connection);
+                }
+            }
 
             foreach (DataRow row in tables.Rows)
             {
@@ -92,11 +98,18 @@ namespace TableBackup.Classes
             string query = "select name from sys.databases";
 
             OpenSqlConnection(connection);
-            SqlCommand cmd = new SqlCommand(query, connection);
-            SqlDataAdapter adapter = new SqlDataAdapter(cmd);
-
-            adapter.Fill(tables);
-            CloseSqlConnection(connection);
+            using (SqlCommand cmd = new SqlCommand(query, connection))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
+            {
+                try
+                {
+                    adapter.Fill(tables);
+                }
+                finally
+                {
+                    CloseSqlConnection(connection);
+                }
+            }
 
             foreach (DataRow row in tables.Rows)
             {
